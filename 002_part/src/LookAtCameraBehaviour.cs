@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class LookAtCameraBehaviour : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if(Camera.current == null)
+		{
+			return;
+		}
+		
+		// Its own y is used so it turns only about the vertical axis.
+		transform.LookAt(new Vector3(Camera.current.transform.position.x, transform.position.y, Camera.current.transform.position.z));
+
+	}
+}
