@@ -361,6 +361,8 @@ public class GameController : MonoBehaviour
             }
         }
        
+        // The countdown runs in scaled time while it is armed, so a paused game stops it.
+        if (GameManager.Instance.b_IsTimeEnable == true) GameManager.Instance.timer -= Time.deltaTime;
         // This fires once the countdown drops under 1, not at 0, and only while b_IsTimeEnable is
         // armed. OnStartLevel and the first stage of level 8 in DialogTimer arm it.
         if (GameManager.Instance.timer < 1)
@@ -851,7 +853,7 @@ public class GameController : MonoBehaviour
                 yield return new WaitForSeconds(4f);
                 Time.timeScale = 1f;
                 // First stage of level 8: the cutscene camera gives way to the main camera, and
-                // the level 8 root is turned off. The truck gets its physics and ArrowHandler
+                // the level 8 root is turned off. The truck gets its physics and ArrowLookAt
                 // back, the countdown is re-armed, and i becomes 2.
                 if (GameManager.Instance.i == 1)
                 {
@@ -861,7 +863,7 @@ public class GameController : MonoBehaviour
                     GameManager.Instance.i = 2;
                     GameObject.Find("RCCCanvas").GetComponent<Canvas>().enabled = true;
                     GameManager.Instance.b_IsTimeEnable = true;
-                    GameObject.Find("Model_Truck").GetComponent<ArrowHandler>().enabled = true;
+                    GameObject.Find("Model_Truck").GetComponent<ArrowLookAt>().enabled = true;
                     GameObject.Find("Model_Truck").GetComponent<Rigidbody>().isKinematic = false;
                     GameManager.Instance.go_Tk2DCamera.SetActive(true);
 
@@ -873,7 +875,7 @@ public class GameController : MonoBehaviour
                     GameManager.Instance.i = 3;
                     GameObject.Find("RCCCanvas").GetComponent<Canvas>().enabled = true;
                     GameManager.Instance.b_IsTimeEnable = true;
-                    GameObject.Find("Model_Truck").GetComponent<ArrowHandler>().enabled = true;
+                    GameObject.Find("Model_Truck").GetComponent<ArrowLookAt>().enabled = true;
                     GameObject.Find("Model_Truck").GetComponent<Rigidbody>().isKinematic = false;
                     GameManager.Instance.go_Tk2DCamera.SetActive(true);
                 }

@@ -512,6 +512,7 @@ public class levelselection : MonoBehaviour
         iTween.ScaleTo(back, iTween.Hash("x", 1f, "y", 1f, "easeType", iTween.EaseType.easeInOutQuad, "time", 0f, "islocal", true));
         Debug.Log(GameManager.Instance.i_CurrentLevel);
         loading.SetActive(true);
+        StartCoroutine(fadeIn());
         play1.SetActive(false);
         next.SetActive(false);
         back.SetActive(false);
