@@ -1,5 +1,6 @@
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.Advertisements;
 
 /// <summary>Test helpers: a fresh engine and game state, the example's scenes, and frames.</summary>
 public static class Play
@@ -12,6 +13,9 @@ public static class Play
         typeof(GameManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         GameController.gameover = false;
         GameController.levelcomplet = false;
+        Advertisement.isSupported = false;
+        Advertisement.ready = false;
+        Advertisement.result = ShowResult.Failed;
     }
 
     /// <summary>Loads the gameplay scene at this level and runs its first frame.</summary>
