@@ -40,15 +40,9 @@ namespace UnityEngine
         /// <summary>Forgets every object, scene, invoke, coroutine, saved pref and input, and resets time.</summary>
         public static void Reset()
         {
-            foreach (var go in objects) MarkDestroyed(go);
-            objects.Clear();
-            invokes.Clear();
-            coroutines.Clear();
-            destroys.Clear();
+            ClearScene();
             scenes.Clear();
             errors.Clear();
-            pendingLoad = pendingAsyncDone = -1;
-            asyncLoad = null;
             loadedScene = -1;
             Time.Reset();
             PlayerPrefs.values.Clear();
@@ -61,13 +55,7 @@ namespace UnityEngine
         /// the new active objects are awoken.</summary>
         public static void LoadScene(int index)
         {
-            foreach (var go in objects) MarkDestroyed(go);
-            objects.Clear();
-            invokes.Clear();
-            coroutines.Clear();
-            destroys.Clear();
-            pendingLoad = pendingAsyncDone = -1;
-            asyncLoad = null;
+            ClearScene();
             loadedScene = index;
             Action build;
             if (scenes.TryGetValue(index, out build))
@@ -78,6 +66,17 @@ namespace UnityEngine
             }
             foreach (var go in objects.ToArray())
                 if (go.transform.parent == null) AwakeTree(go.transform);
+        }
+
+        static void ClearScene()
+        {
+            foreach (var go in objects) MarkDestroyed(go);
+            objects.Clear();
+            invokes.Clear();
+            coroutines.Clear();
+            destroys.Clear();
+            pendingLoad = pendingAsyncDone = -1;
+            asyncLoad = null;
         }
 
         internal static void RequestLoad(int index) { pendingLoad = index; }
