@@ -323,10 +323,7 @@ public class levelselection : MonoBehaviour
         else if (load == 12)
         {
             loadingimage[11].SetActive(true);
-            // load stays at 12 here instead of advancing, so later passes keep re-entering this
-            // branch. The branches for 13 and above are reached only if load is set to those
-            // values somewhere else.
-            load = 12;
+            load = 13;
             StartCoroutine(fadeIn());
 
         }
