@@ -62,8 +62,7 @@ public class checkDistance : MonoBehaviour
         if (GameManager.Instance.carsno == 0)
         {
             zDist = Vector3.Distance(players[0].transform.position, transform.position);
-            // Raw eulerAngles difference is not wrapped, so headings near 0/360 can differ by
-            // about 360 and fail the ±7 check.
+            // Raw eulerAngles difference; the ±7 check wraps it to -180..180.
             y_euler = players[0].transform.eulerAngles.y - transform.eulerAngles.y;
            
         }
@@ -111,7 +110,7 @@ public class checkDistance : MonoBehaviour
                         // The first 0.5 of progress fills at full rate even when misaligned.
                         filling.GetComponent<tk2dClippedSprite>().ClipRect = new Rect(0, 0, increse += Time.deltaTime * speed, 1);
                     }
-                    if ((y_euler >= -7.0f) && (y_euler <= 7.0f))
+                    if (Mathf.Abs((y_euler + 540f) % 360f - 180f) <= 7.0f)
                     {
                         bar.SetActive(true);
                         parkingmt[0].color = Color.green;

@@ -31,6 +31,7 @@ public class iTween : MonoBehaviour
 	float elapsed;
 	Vector3 from;
 	Vector3 to;
+	Dictionary<string, object> arguments;
 
 	public static void MoveTo(GameObject target, Hashtable args)
 	{
@@ -102,7 +103,30 @@ public class iTween : MonoBehaviour
 		{
 			tween = target.AddComponent<iTween>();
 		}
+		else if (tween.Same(args))
+		{
+			// As iTween's conflict check: a tween identical to the one running is dropped, and the running one goes on.
+			return;
+		}
 		tween.Setup(kind, args);
+	}
+
+	bool Same(Hashtable args)
+	{
+		if (arguments == null || arguments.Count != args.Count)
+		{
+			return false;
+		}
+		foreach (DictionaryEntry entry in args)
+		{
+			object value;
+			string key = entry.Key as string;
+			if (key == null || !arguments.TryGetValue(key.ToLowerInvariant(), out value) || !Equals(value, entry.Value))
+			{
+				return false;
+			}
+		}
+		return true;
 	}
 
 	void Setup(Kind newKind, Hashtable args)
@@ -117,6 +141,7 @@ public class iTween : MonoBehaviour
 			}
 		}
 		kind = newKind;
+		arguments = a;
 		target[0] = a.ContainsKey("x") ? Num(a["x"], 0f) : (float?)null;
 		target[1] = a.ContainsKey("y") ? Num(a["y"], 0f) : (float?)null;
 		target[2] = a.ContainsKey("z") ? Num(a["z"], 0f) : (float?)null;
