@@ -449,12 +449,16 @@ public class levelselection : MonoBehaviour
         }
         else if (load == 30)
         {
-            // Sets load to 31, which no branch handles, so the chain of restarts ends after this
-            // image.
             loadingimage[29].SetActive(true);
             load = 31;
             StartCoroutine(fadeIn());
 
+        }
+        else if (load == 31)
+        {
+            loadingimage[30].SetActive(true);
+            load = 32;
+            StartCoroutine(fadeIn());
         }
 
 
