@@ -69,7 +69,7 @@ public class ShootFromMouse1 : MonoBehaviour {
 	private Vector3 UpdateMouse(){
 		
 		Vector3 mPosition = Input.mousePosition;
-		mPosition.y = -(Camera.main.transform.position.y + 1f);
+		mPosition.z = Camera.main.transform.position.y + 1f;
 		mPosition = Camera.main.ScreenToWorldPoint(mPosition);
 		return mPosition;
 	}

@@ -181,7 +181,17 @@ public class iTween : MonoBehaviour
 
 	Vector3 Target(Vector3 start)
 	{
+		if (kind == Kind.Rotate)
+		{
+			// Rotations take the shorter way round (at most one turn is taken off), as iTween's RotateTo does.
+			return new Vector3(Shorter(start.x, target[0] ?? start.x), Shorter(start.y, target[1] ?? start.y), Shorter(start.z, target[2] ?? start.z));
+		}
 		return new Vector3(target[0] ?? start.x, target[1] ?? start.y, target[2] ?? start.z);
+	}
+
+	static float Shorter(float start, float end)
+	{
+		return end - start < -180f ? end + 360f : end - start > 180f ? end - 360f : end;
 	}
 
 	float Duration(Vector3 start)
