@@ -265,18 +265,23 @@ public class HazardObjectiveTests
         Assert.Empty(Host.errors);
     }
 
-    [Fact]
-    public void JumpLiftsTheBodyAndMovesTheLineBack()
+    [Theory, InlineData(1), InlineData(6)]
+    public void JumpLiftsTheBodyAndMovesTheLevelsLineBack(int level)
     {
-        Level(1);
+        Level(level);
         var dmg = Damager();
+        dmg.line1 = Make("Line1");
+        dmg.line1.transform.localPosition = new Vector3(0, -9.26f, 0);
+        var moved = level == 6 ? dmg.line1 : dmg.line;
+        var kept = level == 6 ? dmg.line : dmg.line1;
         Play.Frames(1);
         dmg.SendMessage("OnTriggerEnter", Trigger("Ramp", "jump"));
         Play.Frames(6);
         Assert.True(dmg.transform.position.y > 1f);
-        Assert.Equal(-7.56f, dmg.line.transform.localPosition.y, 3);
+        Assert.Equal(level == 6 ? -7.5f : -7.56f, moved.transform.localPosition.y, 3);
+        Assert.Equal(level == 6 ? -9.33f : -9.26f, kept.transform.localPosition.y, 3);
         Play.Frames(25);
-        Assert.Equal(-9.33f, dmg.line.transform.localPosition.y, 3);
+        Assert.Equal(level == 6 ? -9.26f : -9.33f, moved.transform.localPosition.y, 3);
         Assert.Equal(1f, dmg.bar.GetComponent<tk2dClippedSprite>().ClipRect.width);
         Assert.Empty(Host.errors);
     }

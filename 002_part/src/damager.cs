@@ -41,9 +41,7 @@ public class damager : MonoBehaviour
 			if(GameManager.Instance.i_CurrentLevel==6){
 			iTween.MoveTo (line1, iTween.Hash ("y", -7.5f, "delay", 0.1f, "islocal", true, "speed", 5f, "easeType", iTween.EaseType.easeOutQuint));
 				}
-			// This is an if, not an else-if, so on level 6 the else branch also runs and moves
-			// line along with line1.
-			if(GameManager.Instance.i_CurrentLevel==10){
+			else if(GameManager.Instance.i_CurrentLevel==10){
 				Debug.Log ("okkk");
 				iTween.MoveTo (line2, iTween.Hash ("y", 4.5f, "delay", 0.1f, "islocal", true, "speed", 5f, "easeType", iTween.EaseType.easeOutQuint));
 				}
@@ -59,7 +57,7 @@ public class damager : MonoBehaviour
 		if(GameManager.Instance.i_CurrentLevel==6){
 			iTween.MoveTo (line1, iTween.Hash ("y", -9.26f, "islocal", true, "speed", 2.5f, "easeType", iTween.EaseType.easeOutQuint));
 		}
-		if(GameManager.Instance.i_CurrentLevel==10){
+		else if(GameManager.Instance.i_CurrentLevel==10){
 			iTween.MoveTo (line2, iTween.Hash ("y",2.03f, "islocal", true, "speed", 2.5f, "easeType", iTween.EaseType.easeOutQuint));
 		}
 		else{
