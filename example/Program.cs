@@ -49,7 +49,7 @@ public static class Program
 
         Run(1);
         var level1 = GameManager.Instance.go_Level1;
-        Say("Scene " + Host.loadedScene + ": level " + GameManager.Instance.i_CurrentLevel + ", Level1 " + (level1.activeSelf ? "active" : "inactive") + ", countdown " + GameManager.Instance.timer.ToString("F1"));
+        Say("Scene " + Host.loadedScene + ": level " + GameManager.Instance.i_CurrentLevel + ", Level1 " + (level1.activeSelf ? "active" : "inactive") + ", countdown " + GameManager.Instance.timer.ToString("F0"));
 
         var bay = GameObject.Find("ParkingBay").GetComponent<checkDistance>();
         var car = bay.players[0];
