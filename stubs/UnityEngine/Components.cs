@@ -8,12 +8,11 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         public bool isKinematic;
-        public float mass = 1f;
         public Vector3 velocity;
         public Vector3 angularVelocity;
 
-        /// <summary>A force applied for one physics step changes the velocity by F * step / mass.</summary>
-        public void AddForce(Vector3 force) { velocity = velocity + force * (Time.fixedDeltaTime / mass); }
+        /// <summary>A force applied for one physics step changes the velocity by F * step (unit mass).</summary>
+        public void AddForce(Vector3 force) { velocity = velocity + force * Time.fixedDeltaTime; }
 
         public void AddRelativeForce(Vector3 force) { AddForce(transform.rotation * force); }
     }

@@ -32,8 +32,6 @@ namespace UnityEngine
             }
         }
 
-        public int childCount { get { return children.Count; } }
-        public Transform GetChild(int index) { return children[index]; }
 
         /// <summary>A direct child by name, active or not; null when there is none.</summary>
         public Transform Find(string name)
