@@ -12,11 +12,15 @@ public class GameFlowTests
     public void FreeModeWaitsUntilOkAndChecking()
     {
         var game = Play.Level(1);
+        game.ShowLevelCompleteDialog();
+        Play.Frames(25);
+        Assert.Equal(0f, Time.timeScale);
         Send("FreeLevelUp");
         Play.Frames(2);
         game = GameObject.Find("GamePlay").GetComponent<GameController>();
 
         Assert.Equal(2, Gm.i_GameMode);
+        Assert.Equal(1f, Time.timeScale);
         for (int n = 1; n <= 17; n++) Assert.Null(GameObject.Find("Level" + n));
         Assert.Null(GameObject.Find("CameraLevel1"));
         Assert.True(game.things[1].activeSelf);
@@ -26,6 +30,11 @@ public class GameFlowTests
         Assert.Null(GameObject.Find("Level1"));
         game.checking();
         Assert.Null(GameObject.Find("TimerBg"));
+        float timer = Gm.timer;
+        Play.Frames(300, 1f);
+        Assert.Equal(timer, Gm.timer);
+        Assert.Equal(15f, At("TimeOverDialog").x);
+        Assert.Empty(Host.errors);
 
         Gm.i_GameMode = 1;
         Gm.timer = 5f;

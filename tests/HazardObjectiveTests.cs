@@ -119,6 +119,18 @@ public class HazardObjectiveTests
         Assert.Equal(0.0015f, dig.obje[3].transform.localScale.y, 5);
         Assert.Equal(0f, Dialog("LevelCompleteDialog").y);
         Assert.Equal(0f, Time.timeScale);
+
+        // A replay digs from the start: raising the bucket over the bed first finishes nothing.
+        GameObject.Find("GamePlay").SendMessage("ReplayBtnUp");
+        Play.Frames(2);
+        dig = Make("Bucket", true, typeof(digobj)).GetComponent<digobj>();
+        dig.obje = Many("Dirt", 8, false);
+        dig.part = Make("DigDust", true, typeof(ParticleSystem));
+        GameManager.Instance.up = true;
+        dig.SendMessage("OnTriggerStay", Trigger("TruckBed", "Enter"));
+        Play.Frames(16);
+        Assert.False(dig.part.GetComponent<ParticleSystem>().isPlaying || GameManager.Instance.gamewin);
+        Assert.True(HudShown);
         Assert.Empty(Host.errors);
     }
 

@@ -87,6 +87,7 @@ public class GameController : MonoBehaviour
         GameManager.Instance.enemy = 0;
         GameManager.Instance.i = 1;
         GameManager.Instance.indicate = 1;        
+        GameManager.Instance.dig = 0;
         Debug.Log(GameManager.Instance.i_CurrentLevel);
     // Any level of 4 or below swaps things[0] off and things[11] on. Higher levels keep both as
     // placed in the scene.
@@ -1080,6 +1081,8 @@ public class GameController : MonoBehaviour
     {
         // Mode 2 is stored before scene 2 loads, so Start there skips the immediate OnStartLevel.
         GameManager.Instance.i_GameMode = 2;
+        Time.timeScale = 1f;
+        GameManager.Instance.b_IsTimeEnable = false;
         Application.LoadLevel(2);
     }
 
@@ -1116,7 +1119,7 @@ public class GameController : MonoBehaviour
             Debug.Log("ok");
             TsAdsManager.ShowUnityAd();
             // Time is frozen only after the dialog tween ends and the ad call is made.
-            // NextLevelBtnUp, ReplayBtnUp, MenuBtnUp and NextBtnActive set timeScale back to 1.
+            // NextLevelBtnUp, ReplayBtnUp, MenuBtnUp, NextBtnActive and FreeLevelUp set timeScale back to 1.
             EnableTimeScale();
         }
     }
