@@ -35,7 +35,7 @@ public static class Scenes
     {
         var ui = Make("LevelSelection");
         var screen = ui.AddComponent<levelselection>();
-        screen.levels = Many("LevelImage", 13, ui, false);
+        screen.levels = Many("LevelImage", 12, ui, false);
         screen.levels[0].SetActive(true);
         screen.locked = Many("Lock", 11, ui, true);
         screen.play1 = Make("Play", ui, true, typeof(tk2dButton));

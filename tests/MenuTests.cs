@@ -50,9 +50,11 @@ public class MenuTests
 
         for (int n = 0; n < 11; n++) s.SendMessage("next1");
         Assert.Equal(11, Shown(s.levels));
+        Assert.False(s.play1.activeSelf);
         s.SendMessage("next1");
         Assert.Equal(0, Shown(s.levels));
         Assert.Equal(1, CountShown(s.levels));
+        Assert.True(s.play1.activeSelf);
 
         s.SendMessage("back1");
         Play.Frames(1);
@@ -112,11 +114,12 @@ public class MenuTests
 
         s.select(5);   // locked: levelselect stays 1
         Assert.Equal(1, s.levelselect);
+        Assert.Equal(0, Shown(s.levels));
         s.select(2);
         Assert.Equal(2, s.levelselect);
         Assert.True(s.play1.activeSelf);
-        Assert.True(s.levels[2].activeSelf);
-        Assert.False(s.levels[1].activeSelf);
+        Assert.Equal(1, Shown(s.levels));
+        Assert.Equal(1, CountShown(s.levels));
 
         var next = s.next.GetComponent<tk2dButton>();
         var back = s.back.GetComponent<tk2dButton>();
@@ -144,6 +147,12 @@ public class MenuTests
         s.SendMessage("backlevl");
         Play.Frames(1);
         Assert.Equal(0, Host.loadedScene);
+
+        s = LevelScreen(4);   // shows level 3
+        s.select(2);
+        s.SendMessage("Play");
+        Play.Frames(1);
+        Assert.Equal(2, GameManager.Instance.i_CurrentLevel);
         Assert.Empty(Host.errors);
     }
 

@@ -198,6 +198,7 @@ public class SceneryTests
         var look = Add<LookAtBehaviour>("look");
         look.Target = target;
         var cam = Add<Camera>("camera", 0, 10, -10);
+        cam.gameObject.tag = "MainCamera";
         var board = Add<LookAtCameraBehaviour>("board").transform;
         var slide = Add<lookat>("slide");
         slide.target = Add<Transform>("ahead", 0, 0, 10);

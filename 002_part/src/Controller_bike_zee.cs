@@ -40,7 +40,7 @@ public class Controller_bike_zee : MonoBehaviour ,IPointerDownHandler, IPointerU
 			input = 1f;
 		}
 		if (this.name == "Gas") {
-			PLAYER.GetComponent<BikeControl> ().accelFwd = input;
+			PLAYER.GetComponent<BikeControl> ().accelFwd = PLAYER.GetComponent<BikeControl> ().accelBack < 0f ? 0f : input;
 		}
 				if (this.name == "Shift") {
 					if (input > 0.3f) {

@@ -370,7 +370,7 @@ public class GameController : MonoBehaviour
         {
             if (GameManager.Instance.b_IsTimeEnable == true)
             {
-                if (GameManager.Instance.pause == false)
+                if (GameManager.Instance.pause == false && GameManager.Instance.gamewin == false && GameManager.Instance.gameover == false)
                 {
                     GameObject.Find("GamePlay").GetComponent<GameController>().ShowTimeOver();
                    
@@ -869,7 +869,7 @@ public class GameController : MonoBehaviour
                     GameManager.Instance.go_Tk2DCamera.SetActive(true);
 
                 }
-                else if (GameManager.Instance.a == 2)
+                else if (GameManager.Instance.i == 2)
                 {
                     GameManager.Instance.go_Level4Camera.SetActive(false);
                     GameManager.Instance.go_MainCamera.SetActive(true);
@@ -880,7 +880,7 @@ public class GameController : MonoBehaviour
                     GameObject.Find("Model_Truck").GetComponent<Rigidbody>().isKinematic = false;
                     GameManager.Instance.go_Tk2DCamera.SetActive(true);
                 }
-                else if (GameManager.Instance.a == 3)
+                else if (GameManager.Instance.i == 3)
                 {
                     GameManager.Instance.go_Tk2DCamera.SetActive(true);
                     ShowLevelCompleteDialog();
@@ -1017,8 +1017,8 @@ public class GameController : MonoBehaviour
                 }
 
 
-                // Levels 6 to 9 all turn off go_Level7Camera. Levels 10 and up change no camera
-                // here.
+                // Levels 6 and 7 turn off their cutscene cameras (level 7 reuses level 2's); levels 8
+                // and 9 turn off go_Level7Camera. Levels 10 and up change no camera here.
                 switch (GameManager.Instance.i_CurrentLevel)
                 {
                     case 1:
@@ -1037,11 +1037,11 @@ public class GameController : MonoBehaviour
                         GameManager.Instance.go_Level5Camera.SetActive(false);
                         break;
                     case 6:
-                        GameManager.Instance.go_Level7Camera.SetActive(false);
+                        GameManager.Instance.go_Level6Camera.SetActive(false);
                         break;
 
                     case 7:
-                       GameManager.Instance.go_Level7Camera.SetActive(false);
+                       GameManager.Instance.go_Level2Camera.SetActive(false);
                         break;
                     case 8:
                         GameManager.Instance.go_Level7Camera.SetActive(false);

@@ -49,7 +49,7 @@ public class ShootFromMouse1 : MonoBehaviour {
 			SpawnProjectile();
 		}
 		
-		if(Input.GetKeyDown(KeyCode.Mouse0)){		
+		else if(Input.GetKeyDown(KeyCode.Mouse0)){		
 			SpawnProjectile();
 		}		
 

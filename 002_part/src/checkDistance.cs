@@ -132,30 +132,31 @@ public class checkDistance : MonoBehaviour
                     {
                         // Checking the width instead of increse ties completion to what the bar
                         // shows.
-                        if (filling.GetComponent<tk2dClippedSprite>().ClipRect.width >= 1.0f)
+                        // gamewin holds while the car stays parked, so the win runs once; leaving the bay
+                        // clears it.
+                        if (filling.GetComponent<tk2dClippedSprite>().ClipRect.width >= 1.0f && GameManager.Instance.gamewin == false)
                         {
                             camers[0].SetActive(true);
                             GameManager.Instance.gamewin = true;
                             parkingmt[0].color = Color.green;
 
-                            // Picks the body to freeze by the unlock count carno, not by the
-                            // driven car carsno.
-                            if (PlayerPrefs.GetInt("carno") == 1)
+                            // Freezes the driven car, carsno.
+                            if (GameManager.Instance.carsno == 0)
                             {
                                 players[0].GetComponent<Rigidbody>().isKinematic = true;
                             }
 
-                            else if (PlayerPrefs.GetInt("carno") == 2)
+                            else if (GameManager.Instance.carsno == 1)
                             {
                                 players[1].GetComponent<Rigidbody>().isKinematic = true;
                             }
 
-                            else if (PlayerPrefs.GetInt("carno") == 3)
+                            else if (GameManager.Instance.carsno == 2)
                             {
                                 players[2].GetComponent<Rigidbody>().isKinematic = true;
                             }
 
-                            else if (PlayerPrefs.GetInt("carno") == 4)
+                            else if (GameManager.Instance.carsno == 3)
                             {
                                 players[3].GetComponent<Rigidbody>().isKinematic = true;
                             }

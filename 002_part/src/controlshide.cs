@@ -226,7 +226,7 @@ public class controlshide : MonoBehaviour
 		if (GameManager.Instance.i_CurrentLevel == 2) {
 			arr [1].SetActive (true);
 			arr [2].SetActive (true);
-			AudioListener.pause = true;
+			AudioListener.pause = false;
 		} else if (GameManager.Instance.i_CurrentLevel == 11) {
 			arr [3].SetActive (true);
 			arr [4].SetActive (true);

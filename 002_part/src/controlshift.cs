@@ -78,6 +78,7 @@ public class controlshift : MonoBehaviour
 				  truckcontrol [2].transform.localScale =new Vector3(2, 2, 2);
 		truckcontrol [3].transform.localScale =new Vector3(2, 2, 2);
 				  boat.GetComponent<BarrelEffect>().enabled=true;
+				  truck.GetComponent<Rigidbody> ().isKinematic = false;
 				  toopbtn.SetActive(true);
 				  boatsaver.SetActive(true);
 	}

@@ -85,9 +85,8 @@ public class damager : MonoBehaviour
 			barprogress = barprogress - 0.25f;
 			bar.GetComponent<tk2dClippedSprite> ().ClipRect = new Rect (0, 0, barprogress, 1);
 		}
-		// Each further hit after reaching zero runs this block again, adding 3 more seconds and
-		// scheduling another wait.
-		if (barprogress<=0) {
+		// Once the game is over, further hits change nothing more.
+		if (barprogress<=0 && GameManager.Instance.gameover == false) {
 			hidecontrols ();
 			GameManager.Instance.gameover = true;
 			 // Three seconds are added to f_Seconds when the game is lost.
@@ -109,7 +108,7 @@ public class damager : MonoBehaviour
 			barprogress = barprogress - 0.25f;
 			bar.GetComponent<tk2dClippedSprite> ().ClipRect = new Rect (0, 0, barprogress, 1);
 		}
-		if (barprogress <= 0) {
+		if (barprogress <= 0 && GameManager.Instance.gameover == false) {
 			Debug.Log ("ok");
 			man.SetActive (false);
 			fir = true;

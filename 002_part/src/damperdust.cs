@@ -56,9 +56,8 @@ public class damperdust : MonoBehaviour
 			
 			
 			particles.GetComponent<ParticleSystem>().Play();
-			// On levels 2 and 11, both ScaleTo calls name dust3 as their callback, so dust3 may
-			// run twice and start two fades.
-			iTween.ScaleTo(controls[2],iTween.Hash("y",0f,"islocal",true,"speed",0.25f,"easeType",iTween.EaseType.easeOutQuint,"oncomplete","dust3","oncompletetarget",gameObject));
+			// As on levels 3 and 12, only the second ScaleTo calls dust3.
+			iTween.ScaleTo(controls[2],iTween.Hash("y",0f,"islocal",true,"speed",0.25f,"easeType",iTween.EaseType.easeOutQuint));
 			controls[9].SetActive(true);
 			iTween.ScaleTo(controls[9],iTween.Hash("y",0.9948f,"islocal",true,"speed",0.25f,"easeType",iTween.EaseType.easeOutQuint,"oncomplete","dust3","oncompletetarget",gameObject));
 		} 

@@ -538,85 +538,86 @@ public class levelselection : MonoBehaviour
         }
 
         play1.SetActive(true);
-        // The branches swap levels[levelselect-1] for levels[levelselect]. Each shows the entry
-        // after the selected level and leaves i and level unchanged.
+        // The branches swap the shown card, levels[level-1], for levels[levelselect-1].
         if (levelselect == 1)
         {
             iTween.ScaleTo(next, iTween.Hash("x", 1.15f, "y", 1.15f, "easeType", iTween.EaseType.linear, "time", 0f, "islocal", true));
-            levels[0].SetActive(false);
-            levels[1].SetActive(true);
+            levels[level - 1].SetActive(false);
+            levels[0].SetActive(true);
         }
         else if (levelselect == 2)
         {
             iTween.ScaleTo(next, iTween.Hash("x", 1.15f, "y", 1.15f, "easeType", iTween.EaseType.linear, "time", 0f, "islocal", true));
-            levels[1].SetActive(false);
-            levels[2].SetActive(true);
+            levels[level - 1].SetActive(false);
+            levels[1].SetActive(true);
         }
         else if (levelselect == 3)
         {
             iTween.ScaleTo(next, iTween.Hash("x", 1.15f, "y", 1.15f, "easeType", iTween.EaseType.linear, "time", 0f, "islocal", true));
-            levels[2].SetActive(false);
-            levels[3].SetActive(true);
+            levels[level - 1].SetActive(false);
+            levels[2].SetActive(true);
         }
         else if (levelselect == 4)
         {
             iTween.ScaleTo(next, iTween.Hash("x", 1.15f, "y", 1.15f, "easeType", iTween.EaseType.linear, "time", 0f, "islocal", true));
-            levels[3].SetActive(false);
-            levels[4].SetActive(true);
+            levels[level - 1].SetActive(false);
+            levels[3].SetActive(true);
         }
         else if (levelselect == 5)
         {
             iTween.ScaleTo(next, iTween.Hash("x", 1.15f, "y", 1.15f, "easeType", iTween.EaseType.linear, "time", 0f, "islocal", true));
-            levels[4].SetActive(false);
-            levels[5].SetActive(true);
+            levels[level - 1].SetActive(false);
+            levels[4].SetActive(true);
         }
         else if (levelselect == 6)
         {
             iTween.ScaleTo(next, iTween.Hash("x", 1.15f, "y", 1.15f, "easeType", iTween.EaseType.linear, "time", 0f, "islocal", true));
-            levels[5].SetActive(false);
-            levels[6].SetActive(true);
+            levels[level - 1].SetActive(false);
+            levels[5].SetActive(true);
         }
         else if (levelselect == 7)
         {
             iTween.ScaleTo(next, iTween.Hash("x", 1.15f, "y", 1.15f, "easeType", iTween.EaseType.linear, "time", 0f, "islocal", true));
-            levels[6].SetActive(false);
-            levels[7].SetActive(true);
+            levels[level - 1].SetActive(false);
+            levels[6].SetActive(true);
         }
         else if (levelselect == 8)
         {
             iTween.ScaleTo(next, iTween.Hash("x", 1.15f, "y", 1.15f, "easeType", iTween.EaseType.linear, "time", 0f, "islocal", true));
-            levels[7].SetActive(false);
-            levels[8].SetActive(true);
+            levels[level - 1].SetActive(false);
+            levels[7].SetActive(true);
         }
         else if (levelselect == 9)
         {
             iTween.ScaleTo(next, iTween.Hash("x", 1.15f, "y", 1.15f, "easeType", iTween.EaseType.linear, "time", 0f, "islocal", true));
-            levels[8].SetActive(false);
-            levels[9].SetActive(true);
+            levels[level - 1].SetActive(false);
+            levels[8].SetActive(true);
         }
         else if (levelselect == 10)
         {
             iTween.ScaleTo(next, iTween.Hash("x", 1.15f, "y", 1.15f, "easeType", iTween.EaseType.linear, "time", 0f, "islocal", true));
-            levels[9].SetActive(false);
-            levels[10].SetActive(true);
+            levels[level - 1].SetActive(false);
+            levels[9].SetActive(true);
         }
         else if (levelselect == 11)
         {
             iTween.ScaleTo(next, iTween.Hash("x", 1.15f, "y", 1.15f, "easeType", iTween.EaseType.linear, "time", 0f, "islocal", true));
-            levels[10].SetActive(false);
-            levels[11].SetActive(true);
+            levels[level - 1].SetActive(false);
+            levels[10].SetActive(true);
 
         }
         else if (levelselect == 12)
         {
             iTween.ScaleTo(next, iTween.Hash("x", 1.15f, "y", 1.15f, "easeType", iTween.EaseType.linear, "time", 0f, "islocal", true));
-            levels[11].SetActive(false);
-            // For levelselect 12 this reads levels[12], so levels needs 13 entries or this branch
-            // throws.
-            levels[12].SetActive(true);
+            levels[level - 1].SetActive(false);
+            levels[11].SetActive(true);
             next.SetActive(false);
             iTween.ScaleTo(next, iTween.Hash("x", 1f, "y", 1f, "easeType", iTween.EaseType.linear, "time", 0f, "islocal", true));
         }
+        // The picked level is the one shown and the one wait hands to the game scene; i is 0 for
+        // level 12, as next1 and back1 expect.
+        level = levelselect;
+        i = levelselect % 12;
 
 
     }
@@ -643,12 +644,12 @@ public class levelselection : MonoBehaviour
     {
         iTween.ScaleTo(next, iTween.Hash("x", 1.05f, "y", 1.05f, "easeType", iTween.EaseType.linear, "time", 0f, "islocal", true));
         iTween.ScaleTo(back, iTween.Hash("x", 1f, "y", 1f, "easeType", iTween.EaseType.linear, "time", 0f, "islocal", true));
-        // Wrapping to level 1 does not re-enable play1. If the previous level was locked, play
-        // stays hidden until a later step enables it.
+        // Wrapping to level 1 re-enables play1, since level 1 is never locked.
         if (i == 0)
         {
             levels[11].SetActive(false);
             levels[0].SetActive(true);
+            play1.SetActive(true);
 
             i = 1;
             level = 1;

@@ -18,6 +18,7 @@ public class liftercontroller : MonoBehaviour {
 	
 	}
 	public void up(){
+		CancelInvoke("wait");
 		iTween.Resume(up1);
 		GameManager.Instance.up=true;
 		GameManager.Instance.down=false;
@@ -26,6 +27,7 @@ public class liftercontroller : MonoBehaviour {
 		
 	}
 	public void up2(){
+		CancelInvoke("wait");
 		iTween.Pause (up1);
 		GameManager.Instance.up=false;
 		GameManager.Instance.down=false;
@@ -34,7 +36,8 @@ public class liftercontroller : MonoBehaviour {
 		iTween.Resume(up1);
 		iTween.MoveTo(up1, iTween.Hash("y", 0.1f, "islocal", true, "speed", 0.05f, "easeType", iTween.EaseType.linear));
 		GameManager.Instance.up=false;
-		// down is set half a second later, after the lift has started moving down.
+		// down is set half a second later, after the lift has started moving down, unless up or
+		// up2 comes first.
 		Invoke("wait",0.5f);
 	}
 	public void wait(){

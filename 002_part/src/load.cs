@@ -24,9 +24,8 @@ public class load : MonoBehaviour {
 	
 	{
 		
-		// && binds tighter than ||, so this also fires on any collider while up is true and check
-		// is false.
-		if (coll.tag == "up" && GameManager.Instance.down || GameManager.Instance.up &&!check) {
+		// Each branch needs its tag, the lift moving (down or up) and its load not yet placed.
+		if (coll.tag == "up" && (GameManager.Instance.down || GameManager.Instance.up) &&!check) {
 			Debug.Log("okk11");
 			loads[0].SetActive(false);
 			loads[1].SetActive(true);
@@ -37,7 +36,7 @@ public class load : MonoBehaviour {
 
 			
 		}
-		if (coll.tag == "down" && GameManager.Instance.down ||GameManager.Instance.up && !check1) {
+		if (coll.tag == "down" && (GameManager.Instance.down || GameManager.Instance.up) && !check1) {
 			Debug.Log("okk1");
 
 			loads[1].SetActive(false);
@@ -47,7 +46,7 @@ public class load : MonoBehaviour {
 			Unhide ();
 
 		}
-		if (coll.tag == "up1" && GameManager.Instance.down|| GameManager.Instance.up && !check2) {
+		if (coll.tag == "up1" && (GameManager.Instance.down || GameManager.Instance.up) && !check2) {
 			Debug.Log("okk");
 			loads[3].SetActive(false);
 			loads[1].SetActive(true);

@@ -12,7 +12,7 @@ public class moveup : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// When the five-second move ends, stop2 on this object is called.
-		iTween.MoveTo(win, iTween.Hash("y",15.68f,"time",5.0f,"easetype","isLocal",true,iTween.EaseType.easeInCubic,"oncomplete","stop2","oncompletetarget",gameObject));
+		iTween.MoveTo(win, iTween.Hash("y",15.68f,"time",5.0f,"easetype",iTween.EaseType.easeInCubic,"isLocal",true,"oncomplete","stop2","oncompletetarget",gameObject));
 	}
 	void Update() {
 
@@ -94,6 +94,6 @@ public class moveup : MonoBehaviour {
 		GameObject.Find("PauseBtn").GetComponent<MeshRenderer>().enabled = false;
 		GameObject.Find("PauseBtn").GetComponent<tk2dButton>().enabled = false;
 		camer.SetActive (true);
-		iTween.MoveTo(win, iTween.Hash("y",14f,"time",5.0f,"easetype","isLocal",true,iTween.EaseType.easeInCubic,"oncomplete","stop3","oncompletetarget",gameObject));
+		iTween.MoveTo(win, iTween.Hash("y",14f,"time",5.0f,"easetype",iTween.EaseType.easeInCubic,"isLocal",true,"oncomplete","stop3","oncompletetarget",gameObject));
 	}
 }

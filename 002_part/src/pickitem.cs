@@ -41,6 +41,10 @@ public class pickitem : MonoBehaviour
     /// on a new instance of this component.
     /// </summary>
     int i;
+    /// <summary>
+    /// Set once the level's target is reached, so the completion runs once.
+    /// </summary>
+    bool done;
     GameWin gamewin;
  
     void Start()
@@ -58,6 +62,10 @@ public class pickitem : MonoBehaviour
     /// </summary>
     public void OnTriggerStay(Collider col)
     {
+        if (done)
+        {
+            return;
+        }
         // Levels 4 to 9 use the obj, obj1, stops and activ arrays. Levels 13 to 17 use obj11,
         // obj12, stops1 and activ1. The index ranges for each level are set in the Inspector and
         // must match the order written here.
@@ -651,15 +659,14 @@ public class pickitem : MonoBehaviour
             }
         }
 
-        // The completion checks run on every OnTriggerStay call. Levels 4 and 13 need five
-        // deliveries and then fade into the lift sequence, but only while the game is not over,
-        // the time is not up and the game is not paused.
+        // The completion checks run on every OnTriggerStay call until one sets done. Levels 4 and
+        // 13 need five deliveries and then fade into the lift sequence, but only while the game is
+        // not over, the time is not up and the game is not paused.
         if ((i == 5) && GameManager.Instance.i_CurrentLevel == 4)
         {
             if (!GameManager.Instance.gameover && !GameManager.Instance.timeover && !GameManager.Instance.pause)
             {
-                // Nothing stops this from running again while i stays at 5, so several fadeOut
-                // coroutines can be started one after another.
+                done = true;
                 StartCoroutine(fadeOut());
             }
         }
@@ -667,6 +674,7 @@ public class pickitem : MonoBehaviour
         {
             if (!GameManager.Instance.gameover && !GameManager.Instance.timeover && !GameManager.Instance.pause)
             {
+                done = true;
                 StartCoroutine(fadeOut());
             }
         }
@@ -676,8 +684,8 @@ public class pickitem : MonoBehaviour
         {
 
             
-            // The win adds 5 seconds to the timer as bonus time and hides controls[4]. These steps
-            // repeat on every call while i equals the target.
+            // The win adds 5 seconds to the timer as bonus time and hides controls[4], once.
+            done = true;
             GameManager.Instance.gamewin = true;
             GameManager.Instance.timer = GameManager.Instance.timer + 5f;
             controls[4].SetActive(false);
@@ -687,6 +695,7 @@ public class pickitem : MonoBehaviour
         {
 
             
+            done = true;
             GameManager.Instance.gamewin = true;
             GameManager.Instance.timer = GameManager.Instance.timer + 5f;
             controls[4].SetActive(false);
@@ -696,6 +705,7 @@ public class pickitem : MonoBehaviour
         {
 
 
+            done = true;
             GameManager.Instance.gamewin = true;
             GameManager.Instance.timer = GameManager.Instance.timer + 5f;
             controls[4].SetActive(false);
@@ -705,6 +715,7 @@ public class pickitem : MonoBehaviour
         {
 
 
+            done = true;
             GameManager.Instance.gamewin = true;
             GameManager.Instance.timer = GameManager.Instance.timer + 5f;
             controls[4].SetActive(false);
@@ -714,6 +725,7 @@ public class pickitem : MonoBehaviour
         {
 
 
+            done = true;
             GameManager.Instance.gamewin = true;
             GameManager.Instance.timer = GameManager.Instance.timer + 5f;
             controls[4].SetActive(false);
@@ -723,6 +735,7 @@ public class pickitem : MonoBehaviour
         {
 
 
+            done = true;
             GameManager.Instance.gamewin = true;
             GameManager.Instance.timer = GameManager.Instance.timer + 5f;
             controls[4].SetActive(false);
@@ -732,6 +745,7 @@ public class pickitem : MonoBehaviour
         {
 
 
+            done = true;
             GameManager.Instance.gamewin = true;
             GameManager.Instance.timer = GameManager.Instance.timer + 5f;
             controls[4].SetActive(false);
@@ -741,6 +755,7 @@ public class pickitem : MonoBehaviour
         {
 
 
+            done = true;
             GameManager.Instance.gamewin = true;
             GameManager.Instance.timer = GameManager.Instance.timer + 5f;
             controls[4].SetActive(false);
@@ -750,6 +765,7 @@ public class pickitem : MonoBehaviour
         {
 
 
+            done = true;
             GameManager.Instance.gamewin = true;
             GameManager.Instance.timer = GameManager.Instance.timer + 5f;
             controls[4].SetActive(false);

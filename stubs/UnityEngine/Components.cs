@@ -95,21 +95,6 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>The camera that would draw last: the active one of greatest depth.</summary>
-        public static Camera current
-        {
-            get
-            {
-                Camera best = null;
-                foreach (var go in Host.objects)
-                {
-                    var cam = go.GetComponent<Camera>();
-                    if (cam != null && cam.enabled && go.activeInHierarchy && (best == null || cam.depth > best.depth)) best = cam;
-                }
-                return best;
-            }
-        }
-
         /// <summary>Screen pixels plus a distance in front of the camera, to a world point.</summary>
         public Vector3 ScreenToWorldPoint(Vector3 p)
         {

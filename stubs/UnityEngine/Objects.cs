@@ -187,6 +187,12 @@ namespace UnityEngine
             Host.invokes.Add(new Host.Invocation { target = this, method = methodName, due = Time.time + time, frame = Time.frameCount });
         }
 
+        /// <summary>Drops this behaviour's pending Invokes of the method.</summary>
+        public void CancelInvoke(string methodName)
+        {
+            Host.invokes.RemoveAll(inv => inv.target == this && inv.method == methodName);
+        }
+
         /// <summary>Runs the routine up to its first yield now, and the rest as its waits end.</summary>
         public Coroutine StartCoroutine(IEnumerator routine)
         {
