@@ -140,6 +140,14 @@ public class GameFlowTests
         Assert.Equal(10f, At("LevelCompleteDialog").y);
         Assert.Equal(1, TsAdsManager.calls);
 
+        Play.Level(1);
+        Gm.gamewin = true;
+        Gm.check1 = 2;
+        Gm.timer = 0.5f;
+        Play.Frames(15);
+        Assert.Equal(15f, At("TimeOverDialog").x);
+        Assert.Equal(0f, At("LevelCompleteDialog").y);
+
         Win(12);
         Assert.Equal(0f, At("GameCompleteDialog").y);
         Assert.Equal(10f, At("LevelCompleteDialog").y);
@@ -264,6 +272,17 @@ public class GameFlowTests
         Assert.True(canvas.enabled && Gm.b_IsTimeEnable && truck.GetComponent<ArrowLookAt>().enabled);
         Assert.False(truck.GetComponent<Rigidbody>().isKinematic);
         Assert.Equal(10f, At("LevelCompleteDialog").y);
+
+        game.ShowAnimation();
+        Assert.NotNull(GameObject.Find("CameraLevel4"));
+        Play.Frames(45);
+        Assert.Null(GameObject.Find("CameraLevel4"));
+        Assert.NotNull(GameObject.Find("RCCMainCamera"));
+        Assert.Equal(3, Gm.i);
+        Assert.Equal(10f, At("LevelCompleteDialog").y);
+        game.ShowAnimation();
+        Play.Frames(55);
+        Assert.Equal(0f, At("LevelCompleteDialog").y);
         Assert.Empty(Host.errors);
     }
 

@@ -264,6 +264,10 @@ public class HazardObjectiveTests
         dmg.SendMessage("OnTriggerEnter", Trigger("Bump", "up"));
         Assert.Equal(0f, bar.ClipRect.width);
         Assert.True(GameManager.Instance.gameover);
+        float seconds = GameManager.Instance.f_Seconds;
+        dmg.SendMessage("OnCollisionEnter", Hit("force"));
+        dmg.SendMessage("OnTriggerEnter", Trigger("Kerb", "Untagged"));
+        Assert.Equal(seconds, GameManager.Instance.f_Seconds);
         Assert.False(dmg.man.activeSelf || dmg.bar1.activeSelf || HudShown);
         Assert.Equal(Vector3.zero, dmg.controls[3].transform.localScale);
         Play.Frames(25);

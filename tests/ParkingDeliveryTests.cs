@@ -81,6 +81,7 @@ public class ParkingDeliveryTests
         Assert.False(GameObject.Find("PauseBtn").GetComponent<tk2dButton>().enabled);
 
         Play.Frames(4);
+        Assert.Equal(timer - 0.5f + 5f, GameManager.Instance.timer, 2);
         Assert.Equal(10f, Dialog("LevelCompleteDialog").transform.localPosition.y);
         Play.Frames(15);
         Assert.Equal(0f, Dialog("LevelCompleteDialog").transform.localPosition.y, 3);
@@ -183,6 +184,8 @@ public class ParkingDeliveryTests
         pick.SendMessage("OnTriggerStay", drops[2].GetComponent<Collider>());
         Assert.True(GameManager.Instance.gamewin);
         Assert.Equal(timer + 5f, GameManager.Instance.timer, 3);
+        pick.SendMessage("OnTriggerStay", Mark(Scenes.Make("Road"), "Road", "Untagged").GetComponent<Collider>());
+        Assert.Equal(timer + 5f, GameManager.Instance.timer, 3);
         Assert.False(pick.controls[4].activeSelf);
         Assert.True(pick.activ[7].activeSelf);
         Assert.False(GameObject.Find("TimerText").GetComponent<MeshRenderer>().enabled);
@@ -203,6 +206,9 @@ public class ParkingDeliveryTests
             Stay(pick, Mark(pick.obj[n], "I" + (n + 1), "Collect"));
             Stay(pick, Mark(pick.stops[n], "C" + (n + 1), "Drop"));
         }
+        var road = Mark(Scenes.Make("Road"), "Road", "Untagged").GetComponent<Collider>();
+        pick.SendMessage("OnTriggerStay", road);
+        pick.SendMessage("OnTriggerStay", road);
         var fade = pick.fadeImg.GetComponent<Image>();
         Assert.True(pick.fadeImg.activeSelf);
         Assert.True(AudioListener.pause);
@@ -242,6 +248,7 @@ public class ParkingDeliveryTests
         var pickZone = Mark(new GameObject("PickZone"), "PickZone", "up");
         var dropZone = Mark(new GameObject("DropZone"), "DropZone", "down");
         var secondZone = Mark(new GameObject("SecondZone"), "SecondZone", "up1");
+        var wall = Mark(new GameObject("Wall"), "Wall", "Untagged");
         Play.Frames(1);
 
         lift.up();
@@ -267,6 +274,8 @@ public class ParkingDeliveryTests
         Stay(lifter, pickZone);
         Assert.True(lifter.loads[0].activeSelf);
         lift.up();
+        Stay(lifter, wall);
+        Assert.True(lifter.loads[0].activeSelf && GameManager.Instance.up);
         Stay(lifter, pickZone);
         Assert.False(lifter.loads[0].activeSelf);
         Assert.True(lifter.loads[1].activeSelf);
@@ -279,6 +288,9 @@ public class ParkingDeliveryTests
         Stay(lifter, dropZone);
         Assert.True(lifter.loads[2].activeSelf);
         Assert.False(lifter.loads[1].activeSelf);
+        lift.down();
+        Play.Frames(6);
+        Stay(lifter, dropZone);
         Play.Frames(12);
         Assert.Equal(10f, Dialog("LevelCompleteDialog").transform.localPosition.y);
 

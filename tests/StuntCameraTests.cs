@@ -97,7 +97,9 @@ public class StuntCameraTests
         Play.Level(1);
         var pause = GameObject.Find("PauseBtn");
         pause.GetComponent<MeshRenderer>().enabled = false;
-        var win = Scenes.Make("Win");
+        var crane = Scenes.Make("Crane");
+        crane.transform.position = new Vector3(0, 100, 0);
+        var win = Scenes.Make("Win", crane);
         var cam = Scenes.Make("FinishCamera", null, true, typeof(Camera));
         var arrow = Scenes.Make("Arrow", null, false);
         var cars = new GameObject[25];
@@ -112,10 +114,12 @@ public class StuntCameraTests
         mover.car = cars;
         mover.arrow = arrow;
 
-        Play.Frames(45);
+        Play.Frames(25);   // half way: an ease-in cubic is an eighth of the way up
+        Assert.InRange(win.transform.localPosition.y, 1.5f, 2.2f);
+        Play.Frames(20);
         Assert.True(cam.activeSelf);
         Play.Frames(8);
-        Assert.Equal(15.68f, win.transform.position.y, 0.001f);
+        Assert.Equal(15.68f, win.transform.localPosition.y, 0.001f);
         Assert.False(cam.activeSelf);
         Assert.True(pause.GetComponent<MeshRenderer>().enabled);
         Assert.False(cars[0].GetComponent<Rigidbody>().isKinematic);
@@ -129,7 +133,7 @@ public class StuntCameraTests
         Assert.False(pause.GetComponent<MeshRenderer>().enabled);
         Assert.True(cam.activeSelf);
         Play.Frames(53);
-        Assert.Equal(14f, win.transform.position.y, 0.001f);
+        Assert.Equal(14f, win.transform.localPosition.y, 0.001f);
         Assert.False(cam.activeSelf);
         Assert.Equal(-2f, cam.GetComponent<Camera>().depth);
         Assert.Empty(Host.errors);

@@ -58,6 +58,7 @@ public class VehicleControlTests
         Assert.False(h.boatship.activeSelf);
         Play.Frames(5);
         Assert.True(!h.ani.activeSelf && h.boatship.activeSelf && h.arr[1].activeSelf && h.arr[2].activeSelf);
+        Assert.False(AudioListener.pause);
         Assert.Same(h.boatship, h.map.GetComponent<KGFMapSystem>().target);
         Assert.Equal(1, GameManager.Instance.i);
         Assert.True(Shown("TimerText") && PauseBtn() && h.map.activeSelf && h.cam1.activeSelf && !h.cam2.activeSelf);
@@ -90,6 +91,7 @@ public class VehicleControlTests
         Assert.True(s.boat.GetComponent<BarrelEffect>().enabled && s.cam.activeSelf && s.camer.activeSelf && s.toopbtn.activeSelf);
         Assert.False(s.toopcontrol.activeSelf || s.cam1.activeSelf || s.shipbtn.activeSelf);
         Assert.Equal(new Vector3(2, 2, 2), s.truckcontrol[3].transform.localScale);
+        Assert.False(s.truck.GetComponent<Rigidbody>().isKinematic);
         Assert.Empty(Host.errors);
     }
 
@@ -194,7 +196,7 @@ public class VehicleControlTests
         Assert.True(m.weapon.transform.forward.z > 0.9f);
 
         Input.SetKey(KeyCode.Mouse0, true); Play.Frames(1); Input.SetKey(KeyCode.Mouse0, false);
-        Assert.True(GameObject.Find("Bullet(Clone)") && m.GetComponent<AudioSource>().oneShots > 0);
+        Assert.True(GameObject.Find("Bullet(Clone)") && m.GetComponent<AudioSource>().oneShots == 1);
         Play.Frames(40);
         Assert.Null(GameObject.Find("Bullet(Clone)"));
         Assert.Equal(90f, Camera.main.fieldOfView, 0.1f);
