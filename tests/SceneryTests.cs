@@ -109,8 +109,8 @@ public class SceneryTests
         Faces(Vector3.zero, m.transform);
         Play.Frames(3, 0.5f);
         Faces(new Vector3(0, 45, 0), m.transform);
-        Play.Frames(3, 0.5f);
-        Faces(new Vector3(0, 90, 0), m.transform);
+        Play.Frames(3, 0.5f);   // past 90 the loop starts over from 0
+        Faces(new Vector3(0, 22.5f, 0), m.transform);
         Assert.Empty(Host.errors);
     }
 

@@ -11,6 +11,6 @@ public class moveTOO : MonoBehaviour {
 	void Start () {
 		// axis and timeOrSpeed are used as iTween hash keys, so they must hold names iTween
 		// accepts, such as "x" and "time".
-		iTween.RotateTo(this.gameObject, iTween.Hash(axis, value, "loopType", iTween.EaseType.linear, timeOrSpeed, ThatValueTime, "delay",delay, "easeType", iTween.EaseType.linear, "isLocal", true));
+		iTween.RotateTo(this.gameObject, iTween.Hash(axis, value, "loopType", iTween.LoopType.loop, timeOrSpeed, ThatValueTime, "delay",delay, "easeType", iTween.EaseType.linear, "isLocal", true));
 	}
 }
