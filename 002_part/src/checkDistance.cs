@@ -132,8 +132,8 @@ public class checkDistance : MonoBehaviour
                     {
                         // Checking the width instead of increse ties completion to what the bar
                         // shows.
-                        // gamewin holds while the car stays parked, so the win runs once; leaving the bay
-                        // clears it.
+                        // gamewin holds while the car stays parked, so the win runs once; leaving
+                        // the bay clears it.
                         if (filling.GetComponent<tk2dClippedSprite>().ClipRect.width >= 1.0f && GameManager.Instance.gamewin == false)
                         {
                             camers[0].SetActive(true);
