@@ -42,7 +42,7 @@ public class pickitem : MonoBehaviour
     /// </summary>
     int i;
     /// <summary>
-    /// Set once the level's target is reached, so the completion runs once.
+    /// Set by fadeOut and wait once the level's target is reached, so the completion runs once.
     /// </summary>
     bool done;
     GameWin gamewin;
@@ -659,14 +659,13 @@ public class pickitem : MonoBehaviour
             }
         }
 
-        // The completion checks run on every OnTriggerStay call until one sets done. Levels 4 and
-        // 13 need five deliveries and then fade into the lift sequence, but only while the game is
-        // not over, the time is not up and the game is not paused.
+        // The completion checks run on every OnTriggerStay call until fadeOut or wait sets done.
+        // Levels 4 and 13 need five deliveries and then fade into the lift sequence, but only while
+        // the game is not over, the time is not up and the game is not paused.
         if ((i == 5) && GameManager.Instance.i_CurrentLevel == 4)
         {
             if (!GameManager.Instance.gameover && !GameManager.Instance.timeover && !GameManager.Instance.pause)
             {
-                done = true;
                 StartCoroutine(fadeOut());
             }
         }
@@ -674,7 +673,6 @@ public class pickitem : MonoBehaviour
         {
             if (!GameManager.Instance.gameover && !GameManager.Instance.timeover && !GameManager.Instance.pause)
             {
-                done = true;
                 StartCoroutine(fadeOut());
             }
         }
@@ -685,7 +683,6 @@ public class pickitem : MonoBehaviour
 
             
             // The win adds 5 seconds to the timer as bonus time and hides controls[4], once.
-            done = true;
             GameManager.Instance.gamewin = true;
             GameManager.Instance.timer = GameManager.Instance.timer + 5f;
             controls[4].SetActive(false);
@@ -695,7 +692,6 @@ public class pickitem : MonoBehaviour
         {
 
             
-            done = true;
             GameManager.Instance.gamewin = true;
             GameManager.Instance.timer = GameManager.Instance.timer + 5f;
             controls[4].SetActive(false);
@@ -705,7 +701,6 @@ public class pickitem : MonoBehaviour
         {
 
 
-            done = true;
             GameManager.Instance.gamewin = true;
             GameManager.Instance.timer = GameManager.Instance.timer + 5f;
             controls[4].SetActive(false);
@@ -715,7 +710,6 @@ public class pickitem : MonoBehaviour
         {
 
 
-            done = true;
             GameManager.Instance.gamewin = true;
             GameManager.Instance.timer = GameManager.Instance.timer + 5f;
             controls[4].SetActive(false);
@@ -725,7 +719,6 @@ public class pickitem : MonoBehaviour
         {
 
 
-            done = true;
             GameManager.Instance.gamewin = true;
             GameManager.Instance.timer = GameManager.Instance.timer + 5f;
             controls[4].SetActive(false);
@@ -735,7 +728,6 @@ public class pickitem : MonoBehaviour
         {
 
 
-            done = true;
             GameManager.Instance.gamewin = true;
             GameManager.Instance.timer = GameManager.Instance.timer + 5f;
             controls[4].SetActive(false);
@@ -745,7 +737,6 @@ public class pickitem : MonoBehaviour
         {
 
 
-            done = true;
             GameManager.Instance.gamewin = true;
             GameManager.Instance.timer = GameManager.Instance.timer + 5f;
             controls[4].SetActive(false);
@@ -755,7 +746,6 @@ public class pickitem : MonoBehaviour
         {
 
 
-            done = true;
             GameManager.Instance.gamewin = true;
             GameManager.Instance.timer = GameManager.Instance.timer + 5f;
             controls[4].SetActive(false);
@@ -765,7 +755,6 @@ public class pickitem : MonoBehaviour
         {
 
 
-            done = true;
             GameManager.Instance.gamewin = true;
             GameManager.Instance.timer = GameManager.Instance.timer + 5f;
             controls[4].SetActive(false);
@@ -778,6 +767,7 @@ public class pickitem : MonoBehaviour
     /// </summary>
     public IEnumerator fadeOut()
     {
+        done = true;
         AudioListener.pause = true;
         fadeImg.SetActive(true);
         yield return new WaitForSeconds(0.1f);
@@ -897,6 +887,7 @@ public class pickitem : MonoBehaviour
     /// </summary>
     public void wait()
     {
+        done = true;
         GameObject.Find("TimerText").GetComponent<MeshRenderer>().enabled = false;
         GameObject.Find("TimerBg").GetComponent<MeshRenderer>().enabled = false;
         GameObject.Find("PauseBtn").GetComponent<MeshRenderer>().enabled = false;
