@@ -27,7 +27,7 @@ public static class Program
     {
         Scenes.Register();
         // A fresh game: levels 2 to 12 locked, as the main menu would leave them.
-        for (int level = 2; level <= 12; level++) PlayerPrefsX1.SetBool("LEVEL_" + level + "_LOCKED", true);
+        for (int level = 2; level <= 12; level++) PlayerPrefsX.SetBool("LEVEL_" + level + "_LOCKED", true);
 
         Host.LoadScene(1);
         Run(1);
@@ -63,7 +63,7 @@ public static class Program
             Run(1);
             if (n % 5 == 4) Say("Parking: bar width " + Math.Min(1f, fill.ClipRect.width).ToString("F2") + ", countdown " + GameManager.Instance.timer.ToString("F1") + ", dialog y " + dialog.transform.localPosition.y.ToString("F2"));
         }
-        Say("Level complete: dialog y " + dialog.transform.localPosition.y.ToString("F2") + ", time scale " + Time.timeScale + ", LEVEL_2_LOCKED " + PlayerPrefsX1.GetBool("LEVEL_2_LOCKED"));
+        Say("Level complete: dialog y " + dialog.transform.localPosition.y.ToString("F2") + ", time scale " + Time.timeScale + ", LEVEL_2_LOCKED " + PlayerPrefsX.GetBool("LEVEL_2_LOCKED"));
 
         GameObject.Find("GamePlay").SendMessage("NextLevelBtnUp");
         for (int n = 0; n < 10 && Host.loadedScene == 2; n++) Run(1);

@@ -11,7 +11,7 @@ public class MenuTests
     static levelselection LevelScreen(int firstLocked)
     {
         Play.Fresh();
-        for (int n = firstLocked; n <= 12; n++) PlayerPrefsX1.SetBool("LEVEL_" + n + "_LOCKED", true);
+        for (int n = firstLocked; n <= 12; n++) PlayerPrefsX.SetBool("LEVEL_" + n + "_LOCKED", true);
         Host.LoadScene(1);
         Play.Frames(1);
         return GameObject.Find("LevelSelection").GetComponent<levelselection>();

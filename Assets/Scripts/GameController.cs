@@ -1065,7 +1065,7 @@ public class GameController : MonoBehaviour
                 {
                     iTween.MoveTo(GameObject.Find("LevelCompleteDialog"), iTween.Hash("y", 0f, "easeType", iTween.EaseType.easeInCubic, "time", 1f, "isLocal", true,"oncomplete","ads1","oncompletetarget",gameObject));
                     // Unlock key example: finishing level 3 writes "LEVEL_4_LOCKED" as false.
-                    PlayerPrefsX1.SetBool("LEVEL_" + (GameManager.Instance.i_CurrentLevel + 1) + "_LOCKED", false);
+                    PlayerPrefsX.SetBool("LEVEL_" + (GameManager.Instance.i_CurrentLevel + 1) + "_LOCKED", false);
                     Debug.Log(GameManager.Instance.i_CurrentLevel);
                 }
             }

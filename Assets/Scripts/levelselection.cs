@@ -45,7 +45,7 @@ public class levelselection : MonoBehaviour
         AudioListener.pause = false;
         // A missing or false LEVEL_n_LOCKED key counts as unlocked here, since only a true value
         // skips the block.
-        if (!PlayerPrefsX1.GetBool("LEVEL_2_LOCKED"))
+        if (!PlayerPrefsX.GetBool("LEVEL_2_LOCKED"))
         {
             locked [0].SetActive (false);
             i = 2;
@@ -53,7 +53,7 @@ public class levelselection : MonoBehaviour
             levels [0].SetActive (false);
             levels [1].SetActive (true);
         }
-        if (!PlayerPrefsX1.GetBool("LEVEL_3_LOCKED"))
+        if (!PlayerPrefsX.GetBool("LEVEL_3_LOCKED"))
         {
             locked [1].SetActive (false);
             i = 3;
@@ -62,7 +62,7 @@ public class levelselection : MonoBehaviour
             levels [1].SetActive (false);
             levels [2].SetActive (true);
         }
-        if (!PlayerPrefsX1.GetBool("LEVEL_4_LOCKED"))
+        if (!PlayerPrefsX.GetBool("LEVEL_4_LOCKED"))
         {
             i = 4;
             locked [2].SetActive (false);
@@ -72,7 +72,7 @@ public class levelselection : MonoBehaviour
             levels [3].SetActive (true);
             level = 4;
         }
-        if (!PlayerPrefsX1.GetBool("LEVEL_5_LOCKED"))
+        if (!PlayerPrefsX.GetBool("LEVEL_5_LOCKED"))
         {
             i = 5;
             locked [3].SetActive (false);
@@ -83,7 +83,7 @@ public class levelselection : MonoBehaviour
             levels [4].SetActive (true);
             level = 5;
         }
-        if (!PlayerPrefsX1.GetBool("LEVEL_6_LOCKED"))
+        if (!PlayerPrefsX.GetBool("LEVEL_6_LOCKED"))
         {
             locked [4].SetActive (false);
             levels [4].SetActive (false);
@@ -95,7 +95,7 @@ public class levelselection : MonoBehaviour
             i = 6;
             level = 6;
         }
-        if (!PlayerPrefsX1.GetBool("LEVEL_7_LOCKED"))
+        if (!PlayerPrefsX.GetBool("LEVEL_7_LOCKED"))
         {
             locked [5].SetActive (false);
             level = 7;
@@ -108,7 +108,7 @@ public class levelselection : MonoBehaviour
             levels [0].SetActive (false);
             levels [6].SetActive (true);
         }
-        if (!PlayerPrefsX1.GetBool("LEVEL_8_LOCKED"))
+        if (!PlayerPrefsX.GetBool("LEVEL_8_LOCKED"))
         {
             locked [6].SetActive (false);
             level = 8;
@@ -122,7 +122,7 @@ public class levelselection : MonoBehaviour
             levels [0].SetActive (false);
             levels [7].SetActive (true);
         }
-        if (!PlayerPrefsX1.GetBool("LEVEL_9_LOCKED"))
+        if (!PlayerPrefsX.GetBool("LEVEL_9_LOCKED"))
         {
             locked [7].SetActive (false);
             level = 9;
@@ -138,7 +138,7 @@ public class levelselection : MonoBehaviour
             levels [8].SetActive (true);
                             
         }
-        if (!PlayerPrefsX1.GetBool("LEVEL_10_LOCKED"))
+        if (!PlayerPrefsX.GetBool("LEVEL_10_LOCKED"))
         {
             locked[8].SetActive(false);
             level = 10;
@@ -155,7 +155,7 @@ public class levelselection : MonoBehaviour
             levels[9].SetActive(true);
 
         }
-        if (!PlayerPrefsX1.GetBool("LEVEL_11_LOCKED"))
+        if (!PlayerPrefsX.GetBool("LEVEL_11_LOCKED"))
         {
             locked[9].SetActive(false);
             level = 11;
@@ -174,7 +174,7 @@ public class levelselection : MonoBehaviour
         }
         // Level 12 sets i to 0 rather than 12, matching the wrap convention that next1 and back1
         // rely on.
-        if (!PlayerPrefsX1.GetBool("LEVEL_12_LOCKED"))
+        if (!PlayerPrefsX.GetBool("LEVEL_12_LOCKED"))
         {
             locked[10].SetActive(false);
             level = 12;
@@ -525,7 +525,7 @@ public class levelselection : MonoBehaviour
     /// <summary>
     /// Direct pick by level number. Only an unlocked pNum changes levelselect, so a locked pick
     /// leaves the previous selection in place. This check reads PlayerPrefsX, while the rest of the
-    /// class reads PlayerPrefsX1.
+    /// class reads PlayerPrefsX.
     /// </summary>
     public void select(int pNum)
     {
@@ -664,7 +664,7 @@ public class levelselection : MonoBehaviour
             i = 2;
             levels[0].SetActive(false);
             levels[1].SetActive(true);
-            if (PlayerPrefsX1.GetBool("LEVEL_2_LOCKED"))
+            if (PlayerPrefsX.GetBool("LEVEL_2_LOCKED"))
             {
                 play1.SetActive(false);
             }
@@ -678,7 +678,7 @@ public class levelselection : MonoBehaviour
             level = 3;
             levels[1].SetActive(false);
             levels[2].SetActive(true);
-            if (PlayerPrefsX1.GetBool("LEVEL_3_LOCKED"))
+            if (PlayerPrefsX.GetBool("LEVEL_3_LOCKED"))
             {
                 play1.SetActive(false);
             }
@@ -692,7 +692,7 @@ public class levelselection : MonoBehaviour
             level = 4;
             levels[2].SetActive(false);
             levels[3].SetActive(true);
-            if (PlayerPrefsX1.GetBool("LEVEL_4_LOCKED"))
+            if (PlayerPrefsX.GetBool("LEVEL_4_LOCKED"))
             {
 
                 play1.SetActive(false);
@@ -706,7 +706,7 @@ public class levelselection : MonoBehaviour
             i = 5;
             levels[3].SetActive(false);
             levels[4].SetActive(true);
-            if (PlayerPrefsX1.GetBool("LEVEL_5_LOCKED"))
+            if (PlayerPrefsX.GetBool("LEVEL_5_LOCKED"))
             {
                 play1.SetActive(false);
             }
@@ -720,7 +720,7 @@ public class levelselection : MonoBehaviour
             i = 6;
             levels[4].SetActive(false);
             levels[5].SetActive(true);
-            if (PlayerPrefsX1.GetBool("LEVEL_6_LOCKED"))
+            if (PlayerPrefsX.GetBool("LEVEL_6_LOCKED"))
             {
                 play1.SetActive(false);
             }
@@ -734,7 +734,7 @@ public class levelselection : MonoBehaviour
             i = 7;
             levels[5].SetActive(false);
             levels[6].SetActive(true);
-            if (PlayerPrefsX1.GetBool("LEVEL_7_LOCKED"))
+            if (PlayerPrefsX.GetBool("LEVEL_7_LOCKED"))
             {
 
                 play1.SetActive(false);
@@ -748,7 +748,7 @@ public class levelselection : MonoBehaviour
             i = 8;
             levels[6].SetActive(false);
             levels[7].SetActive(true);
-            if (PlayerPrefsX1.GetBool("LEVEL_8_LOCKED"))
+            if (PlayerPrefsX.GetBool("LEVEL_8_LOCKED"))
             {
                 play1.SetActive(false);
             }
@@ -762,7 +762,7 @@ public class levelselection : MonoBehaviour
             i = 9;
             levels[7].SetActive(false);
             levels[8].SetActive(true);
-            if (PlayerPrefsX1.GetBool("LEVEL_9_LOCKED"))
+            if (PlayerPrefsX.GetBool("LEVEL_9_LOCKED"))
             {
 
                 play1.SetActive(false);
@@ -776,7 +776,7 @@ public class levelselection : MonoBehaviour
             i = 10;
             levels[8].SetActive(false);
             levels[9].SetActive(true);
-            if (PlayerPrefsX1.GetBool("LEVEL_10_LOCKED"))
+            if (PlayerPrefsX.GetBool("LEVEL_10_LOCKED"))
             {
                 play1.SetActive(false);
             }
@@ -791,7 +791,7 @@ public class levelselection : MonoBehaviour
             i = 11;
             levels[9].SetActive(false);
             levels[10].SetActive(true);
-            if (PlayerPrefsX1.GetBool("LEVEL_11_LOCKED"))
+            if (PlayerPrefsX.GetBool("LEVEL_11_LOCKED"))
             {
                 play1.SetActive(false);
             }
@@ -805,7 +805,7 @@ public class levelselection : MonoBehaviour
             levels[10].SetActive(false);
             levels[11].SetActive(true);
 
-            if (PlayerPrefsX1.GetBool("LEVEL_12_LOCKED"))
+            if (PlayerPrefsX.GetBool("LEVEL_12_LOCKED"))
             {
 
                 play1.SetActive(false);
@@ -857,7 +857,7 @@ public class levelselection : MonoBehaviour
             i = 11;
             levels[11].SetActive(false);
             levels[10].SetActive(true);
-            if (!PlayerPrefsX1.GetBool("LEVEL_11_LOCKED"))
+            if (!PlayerPrefsX.GetBool("LEVEL_11_LOCKED"))
             {
                 play1.SetActive(true);
             }
@@ -869,7 +869,7 @@ public class levelselection : MonoBehaviour
             levels[10].SetActive(false);
             levels[9].SetActive(true);
 
-            if (!PlayerPrefsX1.GetBool("LEVEL_10_LOCKED"))
+            if (!PlayerPrefsX.GetBool("LEVEL_10_LOCKED"))
             {
                 play1.SetActive(true);
             }
@@ -880,7 +880,7 @@ public class levelselection : MonoBehaviour
             i = 9;
             levels[9].SetActive(false);
             levels[8].SetActive(true);
-            if (!PlayerPrefsX1.GetBool("LEVEL_9_LOCKED"))
+            if (!PlayerPrefsX.GetBool("LEVEL_9_LOCKED"))
             {
                 play1.SetActive(true);
             }
@@ -893,7 +893,7 @@ public class levelselection : MonoBehaviour
             level = 8;
             levels[8].SetActive(false);
             levels[7].SetActive(true);
-            if (!PlayerPrefsX1.GetBool("LEVEL_8_LOCKED"))
+            if (!PlayerPrefsX.GetBool("LEVEL_8_LOCKED"))
             {
                 play1.SetActive(true);
             }
@@ -906,7 +906,7 @@ public class levelselection : MonoBehaviour
             level = 7;
             levels[7].SetActive(false);
             levels[6].SetActive(true);
-            if (!PlayerPrefsX1.GetBool("LEVEL_7_LOCKED"))
+            if (!PlayerPrefsX.GetBool("LEVEL_7_LOCKED"))
             {
                 play1.SetActive(true);
             }
@@ -919,7 +919,7 @@ public class levelselection : MonoBehaviour
             level = 6;
             levels[6].SetActive(false);
             levels[5].SetActive(true);
-            if (!PlayerPrefsX1.GetBool("LEVEL_6_LOCKED"))
+            if (!PlayerPrefsX.GetBool("LEVEL_6_LOCKED"))
             {
 
                 play1.SetActive(true);
@@ -934,7 +934,7 @@ public class levelselection : MonoBehaviour
             level = 5;
             levels[5].SetActive(false);
             levels[4].SetActive(true);
-            if (!PlayerPrefsX1.GetBool("LEVEL_5_LOCKED"))
+            if (!PlayerPrefsX.GetBool("LEVEL_5_LOCKED"))
             {
                 play1.SetActive(true);
             }
@@ -947,7 +947,7 @@ public class levelselection : MonoBehaviour
             level = 4;
             levels[4].SetActive(false);
             levels[3].SetActive(true);
-            if (!PlayerPrefsX1.GetBool("LEVEL_4_LOCKED"))
+            if (!PlayerPrefsX.GetBool("LEVEL_4_LOCKED"))
             {
 
                 play1.SetActive(true);
@@ -963,7 +963,7 @@ public class levelselection : MonoBehaviour
             level = 3;
             levels[3].SetActive(false);
             levels[2].SetActive(true);
-            if (!PlayerPrefsX1.GetBool("LEVEL_3_LOCKED"))
+            if (!PlayerPrefsX.GetBool("LEVEL_3_LOCKED"))
             {
 
                 play1.SetActive(true);
@@ -977,7 +977,7 @@ public class levelselection : MonoBehaviour
             level = 2;
             levels[2].SetActive(false);
             levels[1].SetActive(true);
-            if (!PlayerPrefsX1.GetBool("LEVEL_2_LOCKED"))
+            if (!PlayerPrefsX.GetBool("LEVEL_2_LOCKED"))
             {
 
                 play1.SetActive(true);
@@ -994,7 +994,7 @@ public class levelselection : MonoBehaviour
             levels[0].SetActive(true);
 
             // Level 1 is unlocked by default, because a missing key reads as not locked.
-            if (!PlayerPrefsX1.GetBool("LEVEL_1_LOCKED"))
+            if (!PlayerPrefsX.GetBool("LEVEL_1_LOCKED"))
             {
 
                 play1.SetActive(true);

@@ -14,7 +14,3 @@ public class PlayerPrefsX
 	}
 }
 
-// The same helper under the second name the scripts use.
-public class PlayerPrefsX1 : PlayerPrefsX
-{
-}
