@@ -20,9 +20,9 @@ public class ScrollUV : UnityEngine.MonoBehaviour
 	{
 		// Offset grows with elapsed time, e.g. 0.5 speed at 4 seconds gives 2.0; wrapping textures
 		// repeat each whole unit.
-		float _X = (Time.time)*((float)scrollSpeed_X);
-		float _Y = (Time.time)*((float)scrollSpeed_Y);
-		((Renderer)GetComponent(typeof(Renderer))).material.mainTextureOffset = new Vector2(_X, _Y);
+		float _X = Time.time*scrollSpeed_X;
+		float _Y = Time.time*scrollSpeed_Y;
+		GetComponent<Renderer>().material.mainTextureOffset = new Vector2(_X, _Y);
 	}
 
 	public virtual void Main()

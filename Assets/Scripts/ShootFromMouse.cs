@@ -53,7 +53,7 @@ public class ShootFromMouse : MonoBehaviour {
 
 		// The shell is spawned with the weapon's local rotation, so its world heading matches only
 		// when the weapon's parent is unrotated.
-		GameObject newProjectile = GameObject.Instantiate(projectile,spawnProjectilePosition.position,weapon.transform.localRotation) as GameObject;
+		GameObject newProjectile = GameObject.Instantiate(projectile,spawnProjectilePosition.position,weapon.transform.localRotation);
 		newProjectile.GetComponent<Rigidbody>().AddRelativeForce(Vector3.forward * projectileVelocity);
 		
 		weaponLight.GetComponent<Animation>().Play();

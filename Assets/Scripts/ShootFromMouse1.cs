@@ -57,7 +57,7 @@ public class ShootFromMouse1 : MonoBehaviour {
 	
 	void SpawnProjectile () {
 		
-		GameObject newProjectile = GameObject.Instantiate(projectile,spawnProjectilePosition.position,weapon.transform.localRotation) as GameObject;
+		GameObject newProjectile = GameObject.Instantiate(projectile,spawnProjectilePosition.position,weapon.transform.localRotation);
 		newProjectile.GetComponent<Rigidbody>().AddRelativeForce(Vector3.forward * projectileVelocity);
 		
 

@@ -13,7 +13,7 @@ public class SpawnCasters : MonoBehaviour {
 		
 		line = GameObject.Find ("line");
 		for (int i=1; i< casters.Length; i++) {
-			casters [i] = (GameObject)Instantiate (casters [0]);
+			casters [i] = Instantiate (casters [0]);
 			casters [i].transform.position = new Vector3 (Random.Range (-1.0f, 1.0f) * (35f), Random.Range (-1.0f, 1.0f) * (35), 0);
 		}
 	}

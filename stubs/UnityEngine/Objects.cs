@@ -31,21 +31,21 @@ namespace UnityEngine
         public override int GetHashCode() { return base.GetHashCode(); }
         public override string ToString() { return name; }
 
-        public static Object Instantiate(Object original)
+        public static T Instantiate<T>(T original) where T : Object
         {
             if (original is GameObject)
             {
-                var clone = Host.Clone((GameObject)original, null);
+                var clone = Host.Clone(original as GameObject, null);
                 clone.name = original.name + "(Clone)";
                 Host.AwakeTree(clone.transform);
-                return clone;
+                return clone as T;
             }
             var copy = original.ShallowCopy();
             copy.name = original.name + "(Clone)";
-            return copy;
+            return copy as T;
         }
 
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
             var clone = Instantiate(original);
             var go = clone as GameObject;
@@ -123,13 +123,6 @@ namespace UnityEngine
             return list.ToArray();
         }
 
-        public Component GetComponent(Type type)
-        {
-            foreach (var c in components)
-                if (type.IsInstanceOfType(c) && !c.destroyed) return c;
-            return null;
-        }
-
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 
         public Component AddComponent(Type type)
@@ -165,7 +158,6 @@ namespace UnityEngine
         public override string name { get { return owner.name; } set { owner.name = value; } }
 
         public T GetComponent<T>() where T : class { return owner.GetComponent<T>(); }
-        public Component GetComponent(Type type) { return owner.GetComponent(type); }
         public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
         {
             owner.SendMessage(methodName, value, options);
