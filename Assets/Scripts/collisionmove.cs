@@ -36,7 +36,7 @@ public class collisionmove : MonoBehaviour
             if (transform.eulerAngles.y < 90)
             {
                 
-                transform.localRotation = Quaternion.Euler(0, 0, 0);
+                transform.localRotation = Quaternion.identity;
 
             }
         }
@@ -52,7 +52,7 @@ public class collisionmove : MonoBehaviour
             else if (transform.eulerAngles.y>120)
             {
                 
-                transform.localRotation = Quaternion.Euler(0, 0, 0);
+                transform.localRotation = Quaternion.identity;
 
             }
         }

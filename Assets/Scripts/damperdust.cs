@@ -211,7 +211,7 @@ public class damperdust : MonoBehaviour
 		car.SetActive (true);
 		// The car's rigidbody is set back to non-kinematic so it responds to physics again.
 		car.GetComponent<Rigidbody> ().isKinematic = false;
-		gameObject.transform.localPosition = new Vector3 (0, 0, 0);
+		gameObject.transform.localPosition = Vector3.zero;
 	}
 }
 }
