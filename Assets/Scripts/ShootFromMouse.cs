@@ -21,7 +21,7 @@ public class ShootFromMouse : MonoBehaviour {
 	private bool up1;
 	private bool down1;
 	private bool left1;
-	private bool righ1;
+	private bool right1;
 	private bool camin;
 	private bool camout;
 	public GameObject toop;
@@ -32,7 +32,7 @@ public class ShootFromMouse : MonoBehaviour {
 		up1=false;
 		down1=false;
 		left1=false;
-		righ1=false;
+		right1=false;
 		camin=false;
 		camout=false;
 	}
@@ -118,16 +118,16 @@ public class ShootFromMouse : MonoBehaviour {
 		if (GameManager.Instance.shoot == 1) {
 			if(this.ok==true){
 			GameManager.Instance.shoot--;
-			int dfh=GameManager.Instance.shoot;
+			int shotsLeft=GameManager.Instance.shoot;
 			GameManager.Instance.shoot--;
-			Debug.Log(dfh);
+			Debug.Log(shotsLeft);
 				GameManager.Instance.shootcheck = false;
 			}
 		} else {
 			GameManager.Instance.shoot--;
-			int dfh=GameManager.Instance.shoot;
+			int shotsLeft=GameManager.Instance.shoot;
 			GameManager.Instance.shoot--;
-			Debug.Log(dfh);
+			Debug.Log(shotsLeft);
 			GameManager.Instance.shootcheck = false;
 		}
 	}

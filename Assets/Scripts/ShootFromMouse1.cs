@@ -74,7 +74,7 @@ public class ShootFromMouse1 : MonoBehaviour {
 		return mPosition;
 	}
 	
-	private void ZoomToggle(Vector3 mPosision){
+	private void ZoomToggle(Vector3 mPosition){
 		
 		// This runs every frame even while locked. Holding right mouse eases toward 55°, otherwise
 		// toward 90°.

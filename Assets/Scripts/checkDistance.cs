@@ -22,12 +22,12 @@ public class checkDistance : MonoBehaviour
     public GameObject[] controls;
     public Material[] parkingmt;
     public Material[] arrowmt;
-    float increse;
-    float increse2;
+    float increase;
+    float increase2;
 
     public float speed = 1.25f;
     float xDist;
-    float zDist;
+    float distance;
 
 
     bool check;
@@ -61,36 +61,36 @@ public class checkDistance : MonoBehaviour
         // last frame's distance and angle.
         if (GameManager.Instance.carsno == 0)
         {
-            zDist = Vector3.Distance(players[0].transform.position, transform.position);
+            distance = Vector3.Distance(players[0].transform.position, transform.position);
             // Raw eulerAngles difference; the ±7 check wraps it to -180..180.
             y_euler = players[0].transform.eulerAngles.y - transform.eulerAngles.y;
            
         }
         else if (GameManager.Instance.carsno == 1)
         {
-            zDist = Vector3.Distance(players[1].transform.position, transform.position);
+            distance = Vector3.Distance(players[1].transform.position, transform.position);
             y_euler = players[1].transform.eulerAngles.y - transform.eulerAngles.y;
             
         }
         else if (GameManager.Instance.carsno == 2)
         {
-            zDist = Vector3.Distance(players[2].transform.position, transform.position);
+            distance = Vector3.Distance(players[2].transform.position, transform.position);
             y_euler = players[2].transform.eulerAngles.y - transform.eulerAngles.y;
            
         }
         else if (GameManager.Instance.carsno == 3)
         {
-            zDist = Vector3.Distance(players[3].transform.position, transform.position);
+            distance = Vector3.Distance(players[3].transform.position, transform.position);
             y_euler = players[3].transform.eulerAngles.y - transform.eulerAngles.y;
            
         }
         // Leaving the 5-unit radius resets progress.
-        if (zDist >= 5.0f)
+        if (distance >= 5.0f)
         {
             GameManager.Instance.gamewin = false;
             bar.SetActive(false);
             parkingmt[0].color = Color.white;
-            increse = 0f;
+            increase = 0f;
 
         }
         
@@ -100,15 +100,15 @@ public class checkDistance : MonoBehaviour
 
             // Distance is never negative, so this means within 1.75 units; between 1.75 and 5
             // progress is kept but not advanced.
-            if (zDist >= -1.75f && zDist <= 1.75f)
+            if (distance >= -1.75f && distance <= 1.75f)
             {
                
                     bar.SetActive(true);
-                    if (increse < 0.5f)
+                    if (increase < 0.5f)
                     {
                        
                         // The first 0.5 of progress fills at full rate even when misaligned.
-                        filling.GetComponent<tk2dClippedSprite>().ClipRect = new Rect(0, 0, increse += Time.deltaTime * speed, 1);
+                        filling.GetComponent<tk2dClippedSprite>().ClipRect = new Rect(0, 0, increase += Time.deltaTime * speed, 1);
                     }
                     if (Mathf.Abs((y_euler + 540f) % 360f - 180f) <= 7.0f)
                     {
@@ -116,9 +116,9 @@ public class checkDistance : MonoBehaviour
                         parkingmt[0].color = Color.green;
 
                         // Aligned within ±7 degrees, progress grows again and the width shows half
-                        // of it; the width reaches 1 when increse reaches 2, which at speed 0.5
+                        // of it; the width reaches 1 when increase reaches 2, which at speed 0.5
                         // takes about 4 s with both increments.
-                        filling.GetComponent<tk2dClippedSprite>().ClipRect = new Rect(0, 0, (increse += Time.deltaTime * speed) / 2f, 1);
+                        filling.GetComponent<tk2dClippedSprite>().ClipRect = new Rect(0, 0, (increase += Time.deltaTime * speed) / 2f, 1);
 
                     }
                     else
@@ -130,7 +130,7 @@ public class checkDistance : MonoBehaviour
                     }
                     if (bar.activeSelf)
                     {
-                        // Checking the width instead of increse ties completion to what the bar
+                        // Checking the width instead of increase ties completion to what the bar
                         // shows.
                         // gamewin holds while the car stays parked, so the win runs once; leaving
                         // the bay clears it.
@@ -169,8 +169,8 @@ public class checkDistance : MonoBehaviour
                     else
                     {
                         bar.SetActive(false);
-                        increse = 0;
-                        increse2 = 0;
+                        increase = 0;
+                        increase2 = 0;
 
 
                     }

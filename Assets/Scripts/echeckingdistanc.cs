@@ -10,7 +10,7 @@ using UnityEngine.UI;
 public class echeckingdistanc : MonoBehaviour 
 {
 	private float xDist ;
-    private float zDist ;
+    private float distance ;
     private float y_euler;
     private float X_euler;
     public GameObject player ;
@@ -29,11 +29,11 @@ public class echeckingdistanc : MonoBehaviour
 	{
 								// Distance is never negative, so the lower bounds have no effect;
 								// only the 30, 45 or 55 upper bound matters.
-								zDist=Vector3.Distance (player.transform.position, gameObject.transform.position);
+								distance=Vector3.Distance (player.transform.position, gameObject.transform.position);
 						        y_euler = player.transform.eulerAngles.y - gameObject.transform.eulerAngles.y;
 								// The radius depends on the level: 30 on level 1, 45 on level 6,
 								// 55 on level 9; other levels never trigger.
-								if (zDist >= -30f && zDist <= 30f &&  check == false&&GameManager.Instance.i_CurrentLevel==1 ) {
+								if (distance >= -30f && distance <= 30f &&  check == false&&GameManager.Instance.i_CurrentLevel==1 ) {
 									// check limits the whole sequence to one run per scene.
 									check=true;
 									// Kinematic bodies stop responding to forces, which freezes
@@ -45,7 +45,7 @@ public class echeckingdistanc : MonoBehaviour
 									StartCoroutine (fadeOut ());
 							
 							}
-								else if ((zDist >= -45f && zDist <= 45f &&  check == false&&GameManager.Instance.i_CurrentLevel==6)) {
+								else if ((distance >= -45f && distance <= 45f &&  check == false&&GameManager.Instance.i_CurrentLevel==6)) {
 									check=true;
 									player.GetComponent<Rigidbody>().isKinematic=true;
 									ship [0].GetComponent<Rigidbody> ().isKinematic = true;
@@ -53,7 +53,7 @@ public class echeckingdistanc : MonoBehaviour
 									GameManager.Instance.timer= GameManager.Instance.timer+5;
 									StartCoroutine (fadeOut ());
 								}
-								else if ((zDist >= -55f && zDist <= 55f &&  check == false&&GameManager.Instance.i_CurrentLevel==9)) {
+								else if ((distance >= -55f && distance <= 55f &&  check == false&&GameManager.Instance.i_CurrentLevel==9)) {
 									check=true;
 									player.GetComponent<Rigidbody>().isKinematic=true;
 									ship [0].GetComponent<Rigidbody> ().isKinematic = true;
