@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Issue 6, jobs 4 to 8: digging, the dump truck, reaching the ship, damage and crashes,
+/// <summary>Digging, the dump truck, reaching the ship, damage and crashes,
 /// each followed to what GameController on "GamePlay" shows.</summary>
 public class HazardObjectiveTests
 {

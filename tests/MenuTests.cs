@@ -4,7 +4,7 @@ using UnityEngine.Advertisements;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Issue 5: the level-selection screen, the garage and the jet-ski records.</summary>
+/// <summary>The level-selection screen, the garage and the jet-ski records.</summary>
 public class MenuTests
 {
     /// <summary>Fresh game with levels from..12 locked, scene 1 loaded and started.</summary>

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Issue 6 jobs 1-3: parking (checkDistance), deliveries (pickitem) and the lift
+/// <summary>Parking (checkDistance), deliveries (pickitem) and the lift
 /// (liftercontroller, liftercontro, load, GameWin), each followed to the dialog it ends in.</summary>
 public class ParkingDeliveryTests
 {

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Assets.Scripts.GamePlay;
 using Xunit;
 
-/// <summary>Issue 7 jobs 1-3: vehicle switching, the turrets and the bike.</summary>
+/// <summary>Vehicle switching, the turrets and the bike.</summary>
 public class VehicleControlTests
 {
     static GameObject O(string name, bool active = true, params Type[] c) { return Scenes.Make(name, null, active, c); }
