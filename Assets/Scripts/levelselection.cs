@@ -524,8 +524,7 @@ public class levelselection : MonoBehaviour
     }
     /// <summary>
     /// Direct pick by level number. Only an unlocked pNum changes levelselect, so a locked pick
-    /// leaves the previous selection in place. This check reads PlayerPrefsX, while the rest of the
-    /// class reads PlayerPrefsX.
+    /// leaves the previous selection in place.
     /// </summary>
     public void select(int pNum)
     {
